@@ -7,7 +7,7 @@ using Xunit;
 namespace XSLTransformer.Tests
 {
 	/// <summary>
-	/// 利用者と同じく設定ファイルを置いて起動したプログラムのテスト
+	/// ビルドしたプログラム(設定ファイル・ヘルプファイル)のテスト
 	/// </summary>
 	public class EntryPointTest
 	{
@@ -46,6 +46,12 @@ namespace XSLTransformer.Tests
 				}
 			}
 			Assert.Equal("Hello World", File.ReadAllText(出力));
+		}
+
+		[Fact]
+		public void ヘルプファイルがプログラムの横にある()
+		{
+			Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "わんくまツールXSLTransformer.chm")));
 		}
 	}
 }
