@@ -35,6 +35,11 @@ namespace XSLTransformer
 				//XMLエラー
 				throw new TransformException(TransformException.enumエラーアイテム.XMLファイル ,new Guid("{FCC8DF05-0C5E-4ccc-974D-2D89D42070BF}") , "XMLファイルの読み込みに失敗しました。\nファイルが開かれているかもしれません。" , ex);
 			}
+			catch(Exception ex)
+			{
+				//XMLエラー(パスが空、アクセスできないなど)
+				throw new TransformException(TransformException.enumエラーアイテム.XMLファイル ,new Guid("{B8E8E43D-D434-4ba1-A91C-031A668FB1E7}") , "XMLファイルを開くことができませんでした。" , ex);
+			}
 
 			XPathDocument xslDoc = null;
 			try
@@ -45,6 +50,11 @@ namespace XSLTransformer
 			{
 				//XSLエラー
 				throw new TransformException(TransformException.enumエラーアイテム.XSLファイル ,new Guid("{ABB0F817-8EA2-4521-9821-2427B9D1CB05}") , "XSLファイルの読み込みに失敗しました。" , ex );
+			}
+			catch(Exception ex)
+			{
+				//XSLエラー(ファイルがない、開かれている、パスが空など)
+				throw new TransformException(TransformException.enumエラーアイテム.XSLファイル ,new Guid("{8BFDA7D4-9AEE-45c5-A06C-D439E8439199}") , "XSLファイルを開くことができませんでした。" , ex);
 			}
 
 			XslTransform xslt = new XslTransform();

@@ -100,7 +100,7 @@ namespace XSLTransformer
 			// 
 			this.XMLテキスト.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
 			this.ヘルププロバイダ.SetHelpKeyword(this.XMLテキスト, "HTML\\画面の説明\\XMLファイル.html");
-			this.ヘルププロバイダ.SetHelpNavigator(this.XMLテキスト, System.Windows.Forms.HelpNavigator.TopicId);
+			this.ヘルププロバイダ.SetHelpNavigator(this.XMLテキスト, System.Windows.Forms.HelpNavigator.Topic);
 			this.ヘルププロバイダ.SetHelpString(this.XMLテキスト, "");
 			this.XMLテキスト.Location = new System.Drawing.Point(96, 4);
 			this.XMLテキスト.Name = "XMLテキスト";
@@ -135,7 +135,7 @@ namespace XSLTransformer
 			// 
 			this.XSLテキスト.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
 			this.ヘルププロバイダ.SetHelpKeyword(this.XSLテキスト, "HTML\\画面の説明\\XSLファイル.html");
-			this.ヘルププロバイダ.SetHelpNavigator(this.XSLテキスト, System.Windows.Forms.HelpNavigator.TopicId);
+			this.ヘルププロバイダ.SetHelpNavigator(this.XSLテキスト, System.Windows.Forms.HelpNavigator.Topic);
 			this.XSLテキスト.Location = new System.Drawing.Point(96, 28);
 			this.XSLテキスト.Name = "XSLテキスト";
 			this.ヘルププロバイダ.SetShowHelp(this.XSLテキスト, true);
@@ -166,7 +166,7 @@ namespace XSLTransformer
 			// 
 			this.アウトプットテキスト.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
 			this.ヘルププロバイダ.SetHelpKeyword(this.アウトプットテキスト, "HTML\\画面の説明\\アウトファイル.html");
-			this.ヘルププロバイダ.SetHelpNavigator(this.アウトプットテキスト, System.Windows.Forms.HelpNavigator.TopicId);
+			this.ヘルププロバイダ.SetHelpNavigator(this.アウトプットテキスト, System.Windows.Forms.HelpNavigator.Topic);
 			this.アウトプットテキスト.Location = new System.Drawing.Point(96, 52);
 			this.アウトプットテキスト.Name = "アウトプットテキスト";
 			this.ヘルププロバイダ.SetShowHelp(this.アウトプットテキスト, true);
@@ -188,7 +188,7 @@ namespace XSLTransformer
 			this.処理実行ボタン.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.処理実行ボタン.Font = new System.Drawing.Font("MS UI Gothic", 15.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(128)));
 			this.ヘルププロバイダ.SetHelpKeyword(this.処理実行ボタン, "HTML\\画面の説明\\処理実行ボタン.html");
-			this.ヘルププロバイダ.SetHelpNavigator(this.処理実行ボタン, System.Windows.Forms.HelpNavigator.TopicId);
+			this.ヘルププロバイダ.SetHelpNavigator(this.処理実行ボタン, System.Windows.Forms.HelpNavigator.Topic);
 			this.処理実行ボタン.Location = new System.Drawing.Point(4, 76);
 			this.処理実行ボタン.Name = "処理実行ボタン";
 			this.ヘルププロバイダ.SetShowHelp(this.処理実行ボタン, true);
@@ -357,9 +357,16 @@ namespace XSLTransformer
 			}
 
 			//XML絶対パス指定
-			string XmlFilename = Path.GetFullPath(this.XMLテキスト.Text);
-			if(XmlFilename != this.XMLテキスト.Text)
-				this.XMLテキスト.Text = XmlFilename;
+			try
+			{
+				string XmlFilename = Path.GetFullPath(this.XMLテキスト.Text);
+				if(XmlFilename != this.XMLテキスト.Text)
+					this.XMLテキスト.Text = XmlFilename;
+			}
+			catch(Exception)
+			{
+				//パスとして正しくない場合はそのまま(存在チェックでエラー)
+			}
 
 			//XMLファイルの存在チェック
 			if(!File.Exists(this.XMLテキスト.Text))
@@ -382,9 +389,16 @@ namespace XSLTransformer
 			}
 
 			//XSL絶対パス指定
-			string XslFilename = Path.GetFullPath(this.XSLテキスト.Text);
-			if(XslFilename != this.XSLテキスト.Text)
-				this.XSLテキスト.Text = XslFilename;
+			try
+			{
+				string XslFilename = Path.GetFullPath(this.XSLテキスト.Text);
+				if(XslFilename != this.XSLテキスト.Text)
+					this.XSLテキスト.Text = XslFilename;
+			}
+			catch(Exception)
+			{
+				//パスとして正しくない場合はそのまま(存在チェックでエラー)
+			}
 
 			//XSLファイルの存在チェック
 			if(!File.Exists(this.XSLテキスト.Text))
@@ -406,9 +420,16 @@ namespace XSLTransformer
 			}
 
 			//アウトプット絶対パス指定
-			string OutputFilename = Path.GetFullPath(this.アウトプットテキスト.Text);
-			if(OutputFilename != this.アウトプットテキスト.Text)
-				this.アウトプットテキスト.Text = OutputFilename;
+			try
+			{
+				string OutputFilename = Path.GetFullPath(this.アウトプットテキスト.Text);
+				if(OutputFilename != this.アウトプットテキスト.Text)
+					this.アウトプットテキスト.Text = OutputFilename;
+			}
+			catch(Exception)
+			{
+				//パスとして正しくない場合はそのまま(変換時にエラー)
+			}
 
 			//アウトプットファイルの存在チェック
 			if(File.Exists(this.アウトプットテキスト.Text))

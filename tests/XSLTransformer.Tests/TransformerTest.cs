@@ -34,5 +34,19 @@ namespace XSLTransformer.Tests
 			Assert.Equal(エラーアイテム, ex.エラーアイテム);
 			Assert.NotNull(ex.InnerException);
 		}
+
+		[Fact]
+		public void 開けないXMLとXSLもエラーアイテムで示す()
+		{
+			string フォルダ = テスト用ファイル.一時フォルダ();
+			string XML = テスト用ファイル.書く(フォルダ, "in.xml", テスト用ファイル.XML);
+			string XSL = テスト用ファイル.書く(フォルダ, "in.xsl", テスト用ファイル.XSL);
+			string 出力 = Path.Combine(フォルダ, "out.txt");
+
+			//XMLファイルの設定が空
+			Assert.Equal(TransformException.enumエラーアイテム.XMLファイル, Assert.Throws<TransformException>(() => new Transformer().Execute("", XSL, 出力)).エラーアイテム);
+			//XSLファイルがない
+			Assert.Equal(TransformException.enumエラーアイテム.XSLファイル, Assert.Throws<TransformException>(() => new Transformer().Execute(XML, Path.Combine(フォルダ, "none.xsl"), 出力)).エラーアイテム);
+		}
 	}
 }

@@ -61,18 +61,20 @@ namespace XSLTransformer.Tests
 			Assert.Equal("Hello World", File.ReadAllText(出力));
 		}
 
-		[Fact]
-		public void XMLファイルが空なら処理しない()
+		[Theory]
+		[InlineData("", "XMLファイルが指定されていません。")]
+		[InlineData("   ", "XMLファイルが存在しません。")]
+		public void XMLファイルが空か正しくなければ処理しない(string XML, string メッセージ)
 		{
 			string フォルダ = テスト用ファイル.一時フォルダ();
 			string 出力 = Path.Combine(フォルダ, "out.txt");
 			using(メイン画面 画面 = new メイン画面())
 			{
-				画面.Init("", テスト用ファイル.書く(フォルダ, "in.xsl", テスト用ファイル.XSL), 出力);
+				画面.Init(XML, テスト用ファイル.書く(フォルダ, "in.xsl", テスト用ファイル.XSL), 出力);
 				画面.Show();
 
 				Assert.Equal(new[] { "エラー" }, クリックして答える(画面, "処理実行ボタン"));
-				Assert.Equal("XMLファイルが指定されていません。", エラー(画面, "XMLテキスト"));
+				Assert.Equal(メッセージ, エラー(画面, "XMLテキスト"));
 			}
 			Assert.False(File.Exists(出力));
 		}
