@@ -439,12 +439,12 @@ namespace XSLTransformer
 			}
 
 			//XSLTransformer.Transformerを生成
-			Transformer トラ = new Transformer();
+			Transformer trans = new Transformer();
 
 			try
 			{
-				//トラを実行
-				トラ.Execute(this.XMLテキスト.Text , this.XSLテキスト.Text , this.アウトプットテキスト.Text);
+				//transを実行
+				trans.Execute(this.XMLテキスト.Text , this.XSLテキスト.Text , this.アウトプットテキスト.Text);
 
 				MessageBox.Show("処理完了");
 
